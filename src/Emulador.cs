@@ -78,6 +78,7 @@ namespace SM_IMPRESSORA_NF
             this.ResumeLayout(false);
 
 		}
+		#endregion
         // _________________________________________
         //
         public static bool Print(string Texto)
@@ -164,7 +165,5 @@ namespace SM_IMPRESSORA_NF
             if (e.KeyCode == Keys.Escape)
                 Visible = false;
         }
-
-        #endregion
     }
 }
